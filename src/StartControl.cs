@@ -120,3 +120,34 @@ public class Start93Control : MonoBehaviour
         }
     }
 }
+
+/// <summary>
+/// The stars of the level buttons 1 to 8 and 10; same behaviour as Start91Control.
+/// </summary>
+public class Start11Control : Start91Control { }
+public class Start12Control : Start91Control { }
+public class Start13Control : Start91Control { }
+public class Start21Control : Start91Control { }
+public class Start22Control : Start91Control { }
+public class Start23Control : Start91Control { }
+public class Start31Control : Start91Control { }
+public class Start32Control : Start91Control { }
+public class Start33Control : Start91Control { }
+public class Start41Control : Start91Control { }
+public class Start42Control : Start91Control { }
+public class Start43Control : Start91Control { }
+public class Start51Control : Start91Control { }
+public class Start52Control : Start91Control { }
+public class Start53Control : Start91Control { }
+public class Start61Control : Start91Control { }
+public class Start62Control : Start91Control { }
+public class Start63Control : Start91Control { }
+public class Start71Control : Start91Control { }
+public class Start72Control : Start91Control { }
+public class Start73Control : Start91Control { }
+public class Start81Control : Start91Control { }
+public class Start82Control : Start91Control { }
+public class Start83Control : Start91Control { }
+public class Start101Control : Start91Control { }
+public class Start102Control : Start91Control { }
+public class Start103Control : Start91Control { }
