@@ -172,6 +172,8 @@ public class JobTests : GameTest
         Assert.Empty(PlayerController.listThongbao);
 
         RunUntil(() => MyStatic.level == 2);
+        // one notice a part's end: once touched, the board is not made again
+        Assert.Single(output.ToString().Split('\n'), line => line == "BangThongBao(Clone)");
         Assert.Equal(2, SaveGame.GetLevel());
         Assert.Equal(-10f, Player.transform.position.y);
         Assert.Equal(0, MyStatic.countEnemy);
