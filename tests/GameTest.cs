@@ -40,10 +40,13 @@ public abstract class GameTest
         }
     }
 
-    /// <summary>Fights a part to its end and walks on past danhgioi2.</summary>
-    protected void ClearPart()
+    /// <summary>Fights each of the level's three parts to its end and walks on past danhgioi2.</summary>
+    protected void ClearLevel()
     {
-        Run("press btnDam", "frames 200", "up btnDam", "press ButtonMoveRigh", "frames 100", "up ButtonMoveRigh");
+        for (int part = 1; part <= 3; part++)
+        {
+            Run("press btnDam", "frames 200", "up btnDam", "press ButtonMoveRigh", "frames 100", "up ButtonMoveRigh");
+        }
     }
 
     protected static PlayerController Player

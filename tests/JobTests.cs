@@ -184,9 +184,7 @@ public class JobTests : GameTest
     public void Job11_AfterThePartThreeTheVictoryDialogShows()
     {
         Host.Load("GameScene");
-        ClearPart();
-        ClearPart();
-        ClearPart();
+        ClearLevel();
         Assert.Equal(4, MyStatic.level);
         Assert.Contains("[android] currentActivity.showFullAdsNormal", output.ToString());
         Run("frames 1");
@@ -198,9 +196,7 @@ public class JobTests : GameTest
     public void Job12_VictoryNextSavesAndLoadsTheNextLevel()
     {
         Host.Load("GameScene");
-        ClearPart();
-        ClearPart();
-        ClearPart();
+        ClearLevel();
         Run("frames 1", "tap btnNext");
         Assert.Equal("Level2Game", Engine.scene);
         Assert.Equal(2, SaveGame.GetCurrentLevel());

@@ -10,9 +10,7 @@ public class RuleTests : GameTest
         SaveGame.SaveCurrentLevel(current);
         SaveGame.SaveUnlockLevel(unlock);
         Host.Load("GameScene");
-        ClearPart();
-        ClearPart();
-        ClearPart();
+        ClearLevel();
         Run("frames 1");
     }
 
@@ -51,9 +49,7 @@ public class RuleTests : GameTest
     {
         SaveGame.SaveCurrentLevel(SaveGame.GetMaxLevel());
         Host.Load("Level10Game");
-        ClearPart();
-        ClearPart();
-        ClearPart();
+        ClearLevel();
         Assert.Equal("WinScene", Engine.scene);
     }
 
