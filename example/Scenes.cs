@@ -12,7 +12,7 @@ public static class Scenes
         Animator.events["dam"] = Animator.events["dap"] = Animator.events["dap1"] = new[] { "CheckCollisionWithEnemy", "Ready" };
         Animator.events["skill0"] = new[] { "CreateSkill0", "Ready" };
         Animator.events["chet"] = new[] { "FinishScene" };
-        Animator.events["no"] = Animator.events["H_Ung"] = Animator.events["BossXuatHien"] = new[] { "Remove" };
+        Animator.events["no"] = Animator.events["H_Ung"] = Animator.events["BossXuatHien"] = Animator.events["burst"] = new[] { "Remove" };
     }
 
     public static void Build(string name)
@@ -137,6 +137,7 @@ public static class Scenes
         for (int k = 0; k < 4; k++)
         {
             thanPhao.listPhaoHoa[k] = Animated("PhaoHoa" + (k + 1), "PhaoHoa" + (k + 1));
+            thanPhao.listPhaoHoa[k].GetComponent<Animator>().entryState = "burst";
         }
         WinControl win = Make("WinControl", 0f, 0f).AddComponent<WinControl>();
         win.thanphao = shell;

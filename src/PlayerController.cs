@@ -157,8 +157,8 @@ public class PlayerController : MonoBehaviour
         {
 
             // isCreateThongBao keeps the notice to one per level end. It is cleared again when the
-            // "danhgioi2" or "chidan" trigger is entered; after "chidan", none is made until the next part.
-            if (!isCreateThongBao && !MyStatic.isThongBaoChiDan)
+            // "danhgioi2" or "chidan" trigger is entered.
+            if (!isCreateThongBao)
             {
                 CreateThongBao();
 

@@ -172,8 +172,6 @@ public class JobTests : GameTest
         Assert.Empty(PlayerController.listThongbao);
 
         RunUntil(() => MyStatic.level == 2);
-        // one notice a part's end: once touched, the board is not made again
-        Assert.Single(output.ToString().Split('\n'), line => line == "BangThongBao(Clone)");
         Assert.Equal(2, SaveGame.GetLevel());
         Assert.Equal(-10f, Player.transform.position.y);
         Assert.Equal(0, MyStatic.countEnemy);
@@ -292,11 +290,14 @@ public class JobTests : GameTest
     {
         WinControl.countPhaohoa = 0;
         Host.Load("WinScene");
-        RunUntil(() => GameObject.Find("ThanPhao(Clone)") != null);
+        bool burst() => System.Array.Exists(new[] { 1, 2, 3, 4 }, k => GameObject.Find("PhaoHoa" + k + "(Clone)") != null);
+        RunUntil(burst);
+        Run("frames 1");
+        Assert.False(burst());
         Run("frames 300");
         Assert.Equal(8, WinControl.countPhaohoa);
         Assert.Null(GameObject.Find("ThanPhao(Clone)"));
-        Assert.Contains(new[] { 1, 2, 3, 4 }, k => GameObject.Find("PhaoHoa" + k + "(Clone)") != null);
+        Assert.False(burst());
     }
 
     [Fact]

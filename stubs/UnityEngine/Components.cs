@@ -190,6 +190,8 @@ namespace UnityEngine
     {
         /// <summary>The clips' animation events (asset data, registered by the host): state name -> method names.</summary>
         public static readonly Dictionary<string, string[]> events = new Dictionary<string, string[]>();
+        /// <summary>The state that it plays by itself when its object starts (set by the host's scene builder).</summary>
+        public string entryState;
         internal string state;
 
         /// <summary>Starts the state unless it is already playing; its events are sent at the end of the frame.</summary>

@@ -9,7 +9,7 @@ namespace UnityEngine
     public static class PlayerPrefs
     {
         /// <summary>The file that Save writes and the next run reads.</summary>
-        public static string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "unity3d", "PlayerPrefs.txt");
+        public static string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.DoNotVerify), "unity3d", "PlayerPrefs.txt");
         static Dictionary<string, int> values;
         static string loadedFrom;
 
