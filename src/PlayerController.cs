@@ -923,13 +923,13 @@ public class PlayerController : MonoBehaviour
         Health g = (Health)health.GetComponent("Health");
 
 
-        // On death the saved level falls back to 1 and the ad is shown. The health bar is updated
-        // only on the path where the player survives.
+        // On death the saved level falls back to 1 and the ad is shown.
         healthValues = healthValues - dameger;
         if (healthValues <= 0)
         {
             healthValues = 0;
             isDie = true;
+            g.UpdateHealth(healthValues);
 
             MyStatic.level = 1;
             SaveGame.SaveLevel(1);
@@ -1237,10 +1237,11 @@ public class PlayerController : MonoBehaviour
         }
         else if (buttonName.Equals("btnSkill"))
         {
+            isDamRoi = false;
         }
         else
         {
-            // Releasing any button other than the move and skill buttons clears isDamRoi.
+            // Releasing any button other than the move buttons clears isDamRoi.
             isDamRoi = false;
         }
 

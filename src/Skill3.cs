@@ -44,14 +44,14 @@ public class Skill3 : MonoBehaviour {
 		}
 	}
 
-	void Update () {
+	void FixedUpdate () {
 		// Distance is measured from the x recorded in Start.
 		if (Mathf.Abs (this.transform.position.x - oldX) > 10) {
 			this.Remove ();
 		}
 		if (isRun) {
 			if (facingRight) {
-				// Needs a Rigidbody2D. At 8 units/s, a 0.02 s frame moves 0.16 units.
+				// Needs a Rigidbody2D. At 8 units/s, a 0.02 s physics step moves 0.16 units.
 				this.rigidbody2D.MovePosition (this.rigidbody2D.position + speed * Time.deltaTime);
 			} else {
 				this.rigidbody2D.MovePosition (this.rigidbody2D.position - speed * Time.deltaTime);

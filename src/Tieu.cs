@@ -42,8 +42,8 @@ public class Tieu : MonoBehaviour
         }
     }
 
-    // Update is called once per frame
-    void Update()
+    // Moves once per physics step, as MovePosition takes effect only at the step.
+    void FixedUpdate()
     {
         if (Mathf.Abs(transform.position.x - oldX) > 10f)
         {

@@ -31,15 +31,15 @@ public class VictoryControl : MonoBehaviour {
                             SaveGame.SaveUnlockLevel(MyStatic.currentLevel);
                         }
                         SaveGame.SaveCurrentLevel(MyStatic.currentLevel);
-                        Time.timeScale = 1;
                         this.ShowDialog();
+                        Time.timeScale = 1;
 						this.LoadLevelGame(MyStatic.currentLevel);
-						this.ClickPlay(btnMenu);
+						this.ClickPlay(btnNext);
 						Destroy (gameObject);
 					}
 					if(raycast.collider.name.Equals(btnMenu.name)){
 						this.ShowDialog();
-						this.ClickPlay(btnNext);
+						this.ClickPlay(btnMenu);
 						Time.timeScale = 1;
 						Application.LoadLevel("MenuScene");
 						Destroy(gameObject);

@@ -215,6 +215,9 @@ public class JobTests : GameTest
         Assert.Null(GameObject.Find("btnSkill"));
         Assert.Equal(50f, enemy.health);
         Assert.NotNull(GameObject.Find("HUng(Clone)"));
+
+        Run("frames 30", "up btnSkill", "press ButtonMoveLeft", "frames 1");
+        Assert.True(Player.transform.localScale.x < 0);
     }
 
     [Fact]
@@ -290,14 +293,20 @@ public class JobTests : GameTest
     {
         WinControl.countPhaohoa = 0;
         Host.Load("WinScene");
-        bool burst() => System.Array.Exists(new[] { 1, 2, 3, 4 }, k => GameObject.Find("PhaoHoa" + k + "(Clone)") != null);
-        RunUntil(burst);
+        GameObject burst()
+        {
+            GameObject found = null;
+            for (int k = 1; k <= 4 && found == null; k++) found = GameObject.Find("PhaoHoa" + k + "(Clone)");
+            return found;
+        }
+        RunUntil(() => burst() != null);
+        GameObject shot = burst();
         Run("frames 1");
-        Assert.False(burst());
+        Assert.NotSame(shot, GameObject.Find(shot.name));
         Run("frames 300");
         Assert.Equal(8, WinControl.countPhaohoa);
         Assert.Null(GameObject.Find("ThanPhao(Clone)"));
-        Assert.False(burst());
+        Assert.Null(burst());
     }
 
     [Fact]

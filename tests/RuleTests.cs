@@ -20,6 +20,7 @@ public class RuleTests : GameTest
         ReachVictory(5, 5);
         Run("tap btnNext");
         Assert.Equal("MenuScene", Engine.scene);
+        Assert.Equal(1f, Time.timeScale);
         Assert.Equal(6, SaveGame.GetCurrentLevel());
         Assert.Equal(6, SaveGame.GetUnlockLevel());
     }
