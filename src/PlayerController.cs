@@ -145,7 +145,6 @@ public class PlayerController : MonoBehaviour
         
     }
     // Update is called once per frame
-    // Runs every frame
     void Update()
     {
 
@@ -298,7 +297,6 @@ public class PlayerController : MonoBehaviour
 
         Vector3 myPosition = this.transform.localPosition;
         float width1 = this.GetComponent<SpriteRenderer>().sprite.bounds.size.x;
-        float height1 = this.GetComponent<SpriteRenderer>().sprite.bounds.size.y;
 
         Vector3 otherPosition = otherEnemy.gameObject.transform.localPosition;
         float width2 = otherEnemy.gameObject.GetComponent<SpriteRenderer>().sprite.bounds.size.x;
@@ -325,7 +323,6 @@ public class PlayerController : MonoBehaviour
 
         Vector3 myPosition = this.transform.localPosition;
         float width1 = this.GetComponent<SpriteRenderer>().sprite.bounds.size.x;
-        float height1 = this.GetComponent<SpriteRenderer>().sprite.bounds.size.y;
 
         Vector3 otherPosition = otherEnemy.gameObject.transform.localPosition;
         float width2 = otherEnemy.gameObject.GetComponent<SpriteRenderer>().sprite.bounds.size.x;
@@ -352,12 +349,10 @@ public class PlayerController : MonoBehaviour
     public void CreateEffectHit()
     {
         Vector2 vitri = new Vector2(this.transform.position.x + GetDx(), this.transform.position.y + GetDy());
-        Vector3 toc_do = new Vector3(0.0f, 0.0f, 0.0f);
+        Vector3 rotation = new Vector3(0.0f, 0.0f, 0.0f);
 
-        GameObject bam_trung = (GameObject)Instantiate(hieu_ung_danh, vitri, Quaternion.Euler(toc_do));
+        Instantiate(hieu_ung_danh, vitri, Quaternion.Euler(rotation));
 
-
-        Hieu_Ung_Danh hd = (Hieu_Ung_Danh)bam_trung.GetComponent("Hieu_Ung_Danh");
         idHit = 0;
 
     }
@@ -479,8 +474,8 @@ public class PlayerController : MonoBehaviour
 
         // The scene must contain "danhgioi2" with an EdgeCollider2D; GameObject.Find returns null
         // otherwise.
-        GameObject gameObject = GameObject.Find("danhgioi2");
-        EdgeCollider2D ed = (EdgeCollider2D)gameObject.GetComponent<EdgeCollider2D>();
+        GameObject danhgioi2 = GameObject.Find("danhgioi2");
+        EdgeCollider2D ed = danhgioi2.GetComponent<EdgeCollider2D>();
 
         ed.isTrigger = false;
 
@@ -535,7 +530,6 @@ public class PlayerController : MonoBehaviour
     {
         float x = this.transform.position.x;
         float y = 0;
-        float height = this.GetComponent<SpriteRenderer>().sprite.bounds.size.y;
         float z = this.transform.position.z;
         switch (level)
         {
@@ -636,9 +630,9 @@ public class PlayerController : MonoBehaviour
     private void CreateDialogCompolete()
     {
         Vector2 vitri = Camera.main.transform.position;
-        Vector3 toc_do = new Vector3(0.0f, 0.0f, 0.0f);
+        Vector3 rotation = new Vector3(0.0f, 0.0f, 0.0f);
 
-        GameObject gameObj = (GameObject)Instantiate(victory, vitri, Quaternion.Euler(toc_do));
+        GameObject gameObj = (GameObject)Instantiate(victory, vitri, Quaternion.Euler(rotation));
 
         VictoryControl vic = (VictoryControl)gameObj.GetComponent("VictoryControl");
 
@@ -746,8 +740,8 @@ public class PlayerController : MonoBehaviour
         }
 
         Log("Mau la : " + healthValues);
-        Health g = (Health)health.GetComponent("Health");
-        g.UpdateHealth(healthValues);
+        Health healthBar = (Health)health.GetComponent("Health");
+        healthBar.UpdateHealth(healthValues);
     }
 
 
@@ -920,7 +914,7 @@ public class PlayerController : MonoBehaviour
 
 
 
-        Health g = (Health)health.GetComponent("Health");
+        Health healthBar = (Health)health.GetComponent("Health");
 
 
         // On death the saved level falls back to 1 and the ad is shown.
@@ -929,7 +923,7 @@ public class PlayerController : MonoBehaviour
         {
             healthValues = 0;
             isDie = true;
-            g.UpdateHealth(healthValues);
+            healthBar.UpdateHealth(healthValues);
 
             MyStatic.level = 1;
             SaveGame.SaveLevel(1);
@@ -937,7 +931,7 @@ public class PlayerController : MonoBehaviour
             return;
         }
 
-        g.UpdateHealth(healthValues);
+        healthBar.UpdateHealth(healthValues);
 
     }
 
@@ -1059,7 +1053,7 @@ public class PlayerController : MonoBehaviour
 
         switch (type)
         {
-            case 0:
+            case NORMAL:
 
                 break;
 
@@ -1129,9 +1123,9 @@ public class PlayerController : MonoBehaviour
         }
         // Spawns one unit ahead of the player and 0.2 above.
         Vector2 vitri = new Vector2(this.transform.position.x + x, this.transform.position.y + 0.2f);
-        Vector3 toc_do = new Vector3(0.0f, 0.0f, 0.0f);
+        Vector3 rotation = new Vector3(0.0f, 0.0f, 0.0f);
 
-        GameObject gameObj = (GameObject)Instantiate(objSkill0, vitri, Quaternion.Euler(toc_do));
+        GameObject gameObj = (GameObject)Instantiate(objSkill0, vitri, Quaternion.Euler(rotation));
 
         Skill3 skillObj = (Skill3)gameObj.GetComponent("Skill3");
 
@@ -1179,7 +1173,7 @@ public class PlayerController : MonoBehaviour
                 if (!IsAnim)
                 {
                     Dam();
-                    idHit = 1;
+                    idHit = HIT;
                     isTanCong = true;
                 }
                 isDamRoi = true;
