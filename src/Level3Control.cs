@@ -35,28 +35,28 @@ public class Level3Control : MonoBehaviour {
 			
 			// The stars get true when the level is open, the opposite of this button's own
 			// ChangSprite flag.
-			Start31Control start11_Script = (Start31Control)start11.GetComponent("Start31Control");
-			start11_Script.ChangSprite(true);
+			Start31Control start31 = (Start31Control)start11.GetComponent("Start31Control");
+			start31.ChangSprite(true);
 	
-			Start32Control start12_Script = (Start32Control)start12.GetComponent("Start32Control");
-			start12_Script.ChangSprite(true);
+			Start32Control start32 = (Start32Control)start12.GetComponent("Start32Control");
+			start32.ChangSprite(true);
 		
-			Start33Control start13_Script = (Start33Control)start13.GetComponent("Start33Control");
-			start13_Script.ChangSprite(true);
+			Start33Control start33 = (Start33Control)start13.GetComponent("Start33Control");
+			start33.ChangSprite(true);
 		}
 		else
 		{
 			ChangSprite(true);
 			isLock = true;
 			
-			Start31Control start11_Script = (Start31Control)start11.GetComponent("Start31Control");
-			start11_Script.ChangSprite(false);
+			Start31Control start31 = (Start31Control)start11.GetComponent("Start31Control");
+			start31.ChangSprite(false);
 	
-			Start32Control start12_Script = (Start32Control)start12.GetComponent("Start32Control");
-			start12_Script.ChangSprite(false);
+			Start32Control start32 = (Start32Control)start12.GetComponent("Start32Control");
+			start32.ChangSprite(false);
 		
-			Start33Control start13_Script = (Start33Control)start13.GetComponent("Start33Control");
-			start13_Script.ChangSprite(false);
+			Start33Control start33 = (Start33Control)start13.GetComponent("Start33Control");
+			start33.ChangSprite(false);
 		}
 	}
 

@@ -41,14 +41,14 @@ public class Level6Control : MonoBehaviour {
             ChangSprite(false);
             isLock = false;
 
-            Start61Control start_11 = (Start61Control)start11.GetComponent("Start61Control");
-            start_11.ChangSprite(true);
+            Start61Control start61 = (Start61Control)start11.GetComponent("Start61Control");
+            start61.ChangSprite(true);
             
-            Start62Control start_12 = (Start62Control)start12.GetComponent("Start62Control");
-            start_12.ChangSprite(true);
+            Start62Control start62 = (Start62Control)start12.GetComponent("Start62Control");
+            start62.ChangSprite(true);
 			
-            Start63Control start_13 = (Start63Control)start13.GetComponent("Start63Control");
-            start_13.ChangSprite(true);
+            Start63Control start63 = (Start63Control)start13.GetComponent("Start63Control");
+            start63.ChangSprite(true);
 			
 		}
 		else
@@ -56,14 +56,14 @@ public class Level6Control : MonoBehaviour {
             ChangSprite(true);
             isLock = true;
 
-            Start61Control start_11 = (Start61Control)start11.GetComponent("Start61Control");
-            start_11.ChangSprite(false);
+            Start61Control start61 = (Start61Control)start11.GetComponent("Start61Control");
+            start61.ChangSprite(false);
             
-            Start62Control start_12 = (Start62Control)start12.GetComponent("Start62Control");
-            start_12.ChangSprite(false);
+            Start62Control start62 = (Start62Control)start12.GetComponent("Start62Control");
+            start62.ChangSprite(false);
             
-            Start63Control start_13 = (Start63Control)start13.GetComponent("Start63Control");
-            start_13.ChangSprite(false);
+            Start63Control start63 = (Start63Control)start13.GetComponent("Start63Control");
+            start63.ChangSprite(false);
 			
 		}
 	}

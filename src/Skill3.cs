@@ -63,7 +63,7 @@ public class Skill3 : MonoBehaviour {
 	public void CreateEffectHit() {
 		Vector2 pos = new Vector2 (this.transform.position.x, this.transform.position.y );
 		Vector3 ang = new Vector3 (0, 0, 0);
-		GameObject obj = (GameObject)Instantiate (hUng, pos, Quaternion.Euler (ang));
+		Instantiate (hUng, pos, Quaternion.Euler (ang));
 	}
 
 	void OnCollisionEnter2D(Collision2D other) {
@@ -98,23 +98,23 @@ public class Skill3 : MonoBehaviour {
 			enemy.UpdateHealth (damage);
 		} else if (gameObj.name.Equals ("Phu1(Clone)")) {
 			//Phu1
-			Enemy2Controller ene = (Enemy2Controller)gameObj.GetComponent("Enemy2Controller");
-			ene.UpdateHealth(damage);
+			Enemy2Controller enemy = (Enemy2Controller)gameObj.GetComponent("Enemy2Controller");
+			enemy.UpdateHealth(damage);
 		} else if (gameObj.name.Equals ("Phu2(Clone)")) {
 			//Phu2
-			Enemy3Controller i = (Enemy3Controller)gameObj.GetComponent("Enemy3Controller");
-			i.UpdateHealth(damage);
+			Enemy3Controller enemy = (Enemy3Controller)gameObj.GetComponent("Enemy3Controller");
+			enemy.UpdateHealth(damage);
 		} else if (gameObj.name.Equals ("Phu3(Clone)")) {
 			//Phu3
-			Enemy4Controller f = (Enemy4Controller)gameObj.GetComponent("Enemy4Controller");
-			f.UpdateHealth(damage);
+			Enemy4Controller enemy = (Enemy4Controller)gameObj.GetComponent("Enemy4Controller");
+			enemy.UpdateHealth(damage);
 		}else if (gameObj.name.Equals ("Phu4(Clone)")) {
 			//Phu4
-			Enemy5 i = (Enemy5)gameObj.GetComponent("Enemy5");
-			i.UpdateHealth(damage);
+			Enemy5 enemy = (Enemy5)gameObj.GetComponent("Enemy5");
+			enemy.UpdateHealth(damage);
 		}else if(gameObj.name.Equals("Boss(Clone)")) {
-			Boss b = (Boss)gameObj.GetComponent("Boss");
-			b.UpdateHealth(damage);
+			Boss boss = (Boss)gameObj.GetComponent("Boss");
+			boss.UpdateHealth(damage);
 		}
 
 	}
